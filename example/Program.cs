@@ -1,4 +1,4 @@
-// Plays Unity's part: the scene, the frames, the input and the contacts of its physics.
+// Plays Unity's part: scene, frames, input and the contacts of its physics.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

@@ -12,6 +12,7 @@ public class GameTests
         Assert.Equal("bar 0.796875, points 2, clouds 8 12 16", Program.Play("1.6"));
         Assert.Equal("bar 1, points 2, clouds 8 12 16, Score: 2", Program.Play("3"));
         Assert.True(Program.player.GetComponent<Rigidbody>().isKinematic);
+        Assert.Null(Program.player.transform.parent);
         Assert.Equal("bar 0, points 0, clouds 4 8 12", Program.Play("restart"));
     }
 }
